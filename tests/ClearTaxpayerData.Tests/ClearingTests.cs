@@ -46,6 +46,19 @@ namespace ClearTaxpayerData.Tests
         }
 
         [Fact]
+        public void SaveToAFileWritesTheStatusLinesOnClose()
+        {
+            string log = Path.Combine(Harness.NewFolder(), "status.log");
+            List<string> lines = Harness.Run(new[] { "--preview", Installation() }, DialogResult.OK, new List<string>(), window =>
+            {
+                Harness.Field<CheckBox>(window, "checkBoxSave").Checked = true;
+                Harness.Field<SaveFileDialog>(window, "saveFileDialog1").FileName = log;
+                Harness.Field<Button>(window, "buttonOK").PerformClick();
+            });
+            Assert.Equal(lines, File.ReadAllLines(log));
+        }
+
+        [Fact]
         public void AnUnknownOptionOrABackupWithoutFolderIsRefused()
         {
             Assert.Null(Program.CreateStatusWindow(new[] { "TaxWise 2019", "--backup" }));

@@ -34,18 +34,22 @@ namespace ClearTaxpayerData.Tests
             Shell("truncate", new[] { "-s", "1000" }.Concat(paths).ToArray());
         }
 
+        public static T Field<T>(Form form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
         public static List<string> Lines(Form form, string listBox)
         {
-            ListBox box = (ListBox)form.GetType().GetField(listBox, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-            return box.Items.Cast<object>().Select(item => item.ToString()).ToList();
+            return Field<ListBox>(form, listBox).Items.Cast<object>().Select(item => item.ToString()).ToList();
         }
 
         /// <summary>
         /// Runs the program with these arguments until processing ends and returns the status lines.
         /// Each review or backup dialog is answered with its Continue (OK) or Exit (Cancel) button; its
-        /// title and lines go to dialogLines.
+        /// title and lines go to dialogLines. Once processing ends, atEnd (else Close) is done on the window.
         /// </summary>
-        public static List<string> Run(string[] args, DialogResult answer, List<string> dialogLines)
+        public static List<string> Run(string[] args, DialogResult answer, List<string> dialogLines, Action<StatusWindow> atEnd = null)
         {
             StatusWindow window = Program.CreateStatusWindow(args);
             HashSet<Form> answered = new HashSet<Form>();
@@ -75,22 +79,25 @@ namespace ClearTaxpayerData.Tests
                             dialog.Close();
                             return;
                         }
-                        dialogLines.Add(dialog.Text);
-                        dialogLines.AddRange(Lines(dialog, dialog is BuFilesForm ? "listofBuFiles" : "listofReturns4Del"));
+                        if (dialog is BuFilesForm || dialog is Returns2BeDeleted)
+                        {
+                            dialogLines.Add(dialog.Text);
+                            dialogLines.AddRange(Lines(dialog, dialog is BuFilesForm ? "listofBuFiles" : "listofReturns4Del"));
+                        }
                         ((Button)(answer == DialogResult.OK ? dialog.AcceptButton : dialog.CancelButton)).PerformClick();
                     });
                 }
                 List<string> shown = Lines(window, "statusListBox");
                 string last = shown.LastOrDefault();
-                if (last == "Completed Deleting Files" || last == "Stopping by User Request")
+                if (lines == null && (last == "Completed Deleting Files" || last == "Stopping by User Request"))
                 {
-                    timer.Stop();
                     lines = timedOut ? new List<string> { "Timed out" } : shown;
-                    window.Close();
+                    window.BeginInvoke(atEnd ?? (w => w.Close()), window);
                 }
             };
             window.Load += (sender, e) => timer.Start();
             Application.Run(window);
+            timer.Dispose();
             return lines;
         }
 
