@@ -106,12 +106,12 @@ namespace ClearTaxpayerData.Tests
         /// </summary>
         public static void TaxDatabase(string installation, string sql)
         {
-            string stubs = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(stubs, "stubs")))
+            string repo = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(repo, "stubs")))
             {
-                stubs = Path.GetDirectoryName(stubs.TrimEnd('/'));
+                repo = Path.GetDirectoryName(repo.TrimEnd('/'));
             }
-            Shell("bash", Path.Combine(stubs, "stubs", "taxwise-dsn.sh"), installation);
+            Shell("bash", Path.Combine(repo, "stubs", "taxwise-dsn.sh"), installation);
             Shell("sqlite3", Path.Combine(installation, "Database", "taxrtn.dbf"), sql);
         }
 
