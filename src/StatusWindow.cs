@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -16,8 +17,8 @@ namespace ClearTaxpayerData
     public partial class StatusWindow : Form
     {
         /// <summary>
-        /// Guards only the dequeue and the depth read; the worker thread enqueues without taking
-        /// this lock.
+        /// Guards the dequeue and the depth read; the queue itself is safe for the worker thread's
+        /// enqueues.
         /// </summary>
         private readonly object Lock = new object();
         /// <summary>
@@ -25,7 +26,7 @@ namespace ClearTaxpayerData
         /// AddListBoxLine call, so every Enqueue must be paired with one BeginInvoke of
         /// AddListBoxLine.
         /// </summary>
-        private Queue<string> listBoxMessages1 = new Queue<string>();
+        private ConcurrentQueue<string> listBoxMessages1 = new ConcurrentQueue<string>();
         private int currentDirDepth;
 
         public StatusWindow()
@@ -89,7 +90,7 @@ namespace ClearTaxpayerData
 
             lock (Lock)
             {
-                s = listBoxMessages1.Dequeue();
+                listBoxMessages1.TryDequeue(out s);
             }
 
             statusListBox.Items.Add(s);
@@ -174,8 +175,8 @@ namespace ClearTaxpayerData
         }
 
         /// <summary>
-        /// Returns 1 only when the user cancels the review dialog; every other outcome, including
-        /// errors and unsupported years, returns 0 so processing continues.
+        /// Returns 1 when the user cancels the review dialog or the returns cannot be read; every
+        /// other outcome, including unsupported years, returns 0 so processing continues.
         /// </summary>
         public int GetNonAcceptedReturns(String twInstall)
         {
@@ -220,11 +221,13 @@ namespace ClearTaxpayerData
                     }
                     __Reader.Close();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    // A database that cannot be queried is treated as having no returns to review,
-                    // so deletion still proceeds.
-                    return 0;
+                    // A database that cannot be queried stops processing, so no return is deleted
+                    // unseen.
+                    listBoxMessages1.Enqueue("Get Returns ex.Message " + ex.Message);
+                    this.BeginInvoke(Mi);
+                    return 1;
                 }
             }
             if (tinOList.Count == 0)
@@ -262,7 +265,7 @@ namespace ClearTaxpayerData
                 {
                     listBoxMessages1.Enqueue("Get Names ex.Message " + ex.Message);
                     this.BeginInvoke(Mi);
-                    return 0;
+                    return 1;
                 }   // catch (Exception ex)
             }   // using (OdbcConnection __cnOdbc = new OdbcConnection(connect
 
@@ -377,9 +380,7 @@ namespace ClearTaxpayerData
                 string[] files = Directory.GetFiles(directory, "*.dat");
                  foreach (string file in files)
                 {
-                    // The check is case sensitive, so a file named with an uppercase "Center"
-                    // would not be spared.
-                    if (!file.Contains("center"))   // do not erase center.dat
+                    if (!Path.GetFileName(file).ToLower().Contains("center"))   // do not erase center.dat
                     {
                         DeleteFile(file);
                     }
@@ -482,7 +483,7 @@ namespace ClearTaxpayerData
 
             if (!Directory.Exists(root))
             {
-                throw new ArgumentException();
+                return filesArray;
             }
             dirs.Push(root);
 

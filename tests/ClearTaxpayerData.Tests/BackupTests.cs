@@ -42,6 +42,14 @@ namespace ClearTaxpayerData.Tests
         }
 
         [Fact]
+        public void AMissingBackupFolderIsReportedAsHoldingNoBackups()
+        {
+            string missing = Path.Combine(root, "missing");
+            List<string> lines = Harness.Run(new[] { "--backup", missing }, DialogResult.OK, new List<string>());
+            Assert.Equal(new[] { "No Backup Files on " + missing, "Completed Deleting Files" }, lines.Skip(lines.Count - 2));
+        }
+
+        [Fact]
         public void ExitOnTheListStopsAndDeletesNone()
         {
             List<string> lines = Harness.Run(new[] { "--backup", root }, DialogResult.Cancel, new List<string>());

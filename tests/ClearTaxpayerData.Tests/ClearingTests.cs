@@ -10,7 +10,7 @@ namespace ClearTaxpayerData.Tests
     {
         static readonly string[] Cleared = { "ACK/a.ack", "ACK/PRINTED/p.prn", "MAILBOX/m.msg", "EXPORT/e.exp", "DATABASE/T.DBF", "DATABASE/T.CDX", "DATABASE/other.dat", "DATABASE/NOTES/n.txt", "USERS/someone/ret.r19" };
         // The zip stands under both spellings of the mailbox folder, which Windows takes for one.
-        static readonly string[] Kept = { "DATABASE/center.dat", "MAILBOX/z.zip", "mailbox/z.zip", "USERS/someone/u.ini", "USERS/training/tr.r19" };
+        static readonly string[] Kept = { "DATABASE/center.dat", "DATABASE/Center.dat", "MAILBOX/z.zip", "mailbox/z.zip", "USERS/someone/u.ini", "USERS/training/tr.r19" };
 
         static string Installation()
         {

@@ -47,7 +47,8 @@ namespace ClearTaxpayerData.Tests
         /// <summary>
         /// Runs the program with these arguments until processing ends and returns the status lines.
         /// Each review or backup dialog is answered with its Continue (OK) or Exit (Cancel) button; its
-        /// title and lines go to dialogLines. Once processing ends, atEnd (else Close) is done on the window.
+        /// title and lines go to dialogLines. Once processing ends, atEnd (else Close) is done on the window;
+        /// a run that has not ended after 40 s gives "Timed out".
         /// </summary>
         public static List<string> Run(string[] args, DialogResult answer, List<string> dialogLines, Action<StatusWindow> atEnd = null)
         {
@@ -89,7 +90,7 @@ namespace ClearTaxpayerData.Tests
                 }
                 List<string> shown = Lines(window, "statusListBox");
                 string last = shown.LastOrDefault();
-                if (lines == null && (last == "Completed Deleting Files" || last == "Stopping by User Request"))
+                if (lines == null && (last == "Completed Deleting Files" || last == "Stopping by User Request" || DateTime.Now > deadline.AddSeconds(10)))
                 {
                     lines = timedOut ? new List<string> { "Timed out" } : shown;
                     window.BeginInvoke(atEnd ?? (w => w.Close()), window);

@@ -55,6 +55,18 @@ namespace ClearTaxpayerData.Tests
             Assert.Equal("Completed Deleting Files", lines.Last());
         }
 
+        [Theory]
+        [InlineData("DROP TABLE rtnset;")]
+        [InlineData(Returns + " DROP TABLE person;")]
+        public void ADatabaseThatCannotBeReadStopsBeforeAnythingIsDeleted(string sql)
+        {
+            Harness.TaxDatabase(installation, sql);
+            List<string> lines = Harness.Run(new[] { installation }, DialogResult.OK, dialogLines);
+            Assert.Empty(dialogLines);
+            Assert.True(File.Exists(Path.Combine(installation, "ACK/a.ack")));
+            Assert.Equal("Stopping by User Request", lines.Last());
+        }
+
         [Fact]
         public void AnInstallationWithoutDatabaseIsReportedAndCleared()
         {
