@@ -69,12 +69,13 @@ namespace ClearTaxpayerData
                 {
                     // Writes every status line, in display order, to the chosen file; cancelling
                     // the dialog still closes the window without saving.
-                    StreamWriter sw = new StreamWriter(saveFileDialog1.FileName);
-                    for (int idx = 0; idx < statusListBox.Items.Count; idx++)
+                    using (StreamWriter sw = new StreamWriter(saveFileDialog1.FileName))
                     {
-                        sw.WriteLine(statusListBox.Items[idx].ToString());
+                        for (int idx = 0; idx < statusListBox.Items.Count; idx++)
+                        {
+                            sw.WriteLine(statusListBox.Items[idx].ToString());
+                        }
                     }
-                    sw.Close();
                 }
             }
             Close();
@@ -405,15 +406,16 @@ namespace ClearTaxpayerData
                 double len = Math.Ceiling(new FileInfo(file).Length / 512.0);
                 byte[] buf = new byte[512];
                 RNGCryptoServiceProvider wr = new RNGCryptoServiceProvider();
-                FileStream stream = new FileStream(file, FileMode.Open);
-                stream.Position = 0;
-                for (int w = 0; w < len; w++)
+                using (FileStream stream = new FileStream(file, FileMode.Open))
                 {
-                    wr.GetBytes(buf);
-                    stream.Write(buf, 0, buf.Length);
+                    stream.Position = 0;
+                    for (int w = 0; w < len; w++)
+                    {
+                        wr.GetBytes(buf);
+                        stream.Write(buf, 0, buf.Length);
+                    }
+                    stream.SetLength(0);
                 }
-                stream.SetLength(0);
-                stream.Close();
                 File.Delete(file);
                 listBoxMessages1.Enqueue("Deleted: " + file);
                 this.BeginInvoke(Mi);
@@ -457,9 +459,9 @@ namespace ClearTaxpayerData
             }
             foreach (string s in buFilesArray)
             {
-                // Read-only backups are made writable first because opening them for overwrite
-                // would otherwise fail.
-                if ((File.GetAttributes(s) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
+                // Read-only backups are made writable first, outside preview, because opening them
+                // for overwrite would otherwise fail.
+                if (!previewOnly && (File.GetAttributes(s) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
                 {
                     File.SetAttributes(s, FileAttributes.Normal);
                 }
