@@ -26,7 +26,7 @@ namespace ClearTaxpayerData
         /// AddListBoxLine call, so every Enqueue must be paired with one BeginInvoke of
         /// AddListBoxLine.
         /// </summary>
-        private ConcurrentQueue<string> listBoxMessages1 = new ConcurrentQueue<string>();
+        private ConcurrentQueue<string> listBoxMessages = new ConcurrentQueue<string>();
         private int currentDirDepth;
 
         public StatusWindow()
@@ -91,7 +91,7 @@ namespace ClearTaxpayerData
 
             lock (Lock)
             {
-                listBoxMessages1.TryDequeue(out s);
+                listBoxMessages.TryDequeue(out s);
             }
 
             statusListBox.Items.Add(s);
@@ -141,24 +141,24 @@ namespace ClearTaxpayerData
 
         private void ProcessTWInstallations()
         {
-            MethodInvoker Mi1 = new MethodInvoker(AddListBoxLine);
+            MethodInvoker addListBoxLine = new MethodInvoker(AddListBoxLine);
             foreach (string t in twInstallationsCTD)
             {
-                listBoxMessages1.Enqueue("Start " + t + " Processing");
-                this.BeginInvoke(Mi1);
+                listBoxMessages.Enqueue("Start " + t + " Processing");
+                this.BeginInvoke(addListBoxLine);
                 // When warnings are enabled, a Cancel on the review dialog for any installation
                 // stops all remaining installations and the backup search.
                 if (!noWarnings && GetNonAcceptedReturns(t) == 1)
                 {
-                    listBoxMessages1.Enqueue("Stopping by User Request");
-                    this.BeginInvoke(Mi1);
+                    listBoxMessages.Enqueue("Stopping by User Request");
+                    this.BeginInvoke(addListBoxLine);
                     return;
                 }
                 DoDeletions(t);
             }
             // Holds back the backup search while more than 100 messages are still waiting to be
             // shown.
-            while (listBoxMessages1.Count > 100)
+            while (listBoxMessages.Count > 100)
             {
                 Thread.Sleep(100);
             }   // wait here until user has had a chance to view the messages
@@ -166,13 +166,13 @@ namespace ClearTaxpayerData
             {
                 if (DoBackupDeletions(bu) == 1)
                 {
-                    listBoxMessages1.Enqueue("Stopping by User Request");
-                    this.BeginInvoke(Mi1);
+                    listBoxMessages.Enqueue("Stopping by User Request");
+                    this.BeginInvoke(addListBoxLine);
                     return;
                 }
             }
-            listBoxMessages1.Enqueue("Completed Deleting Files");
-            this.BeginInvoke(Mi1);
+            listBoxMessages.Enqueue("Completed Deleting Files");
+            this.BeginInvoke(addListBoxLine);
         }
 
         /// <summary>
@@ -182,11 +182,11 @@ namespace ClearTaxpayerData
         public int GetNonAcceptedReturns(String twInstall)
         {
             List<TinInfoFolderMaskClasses> tinOList = new List<TinInfoFolderMaskClasses>();
-            MethodInvoker Mi = new MethodInvoker(AddListBoxLine);
+            MethodInvoker addListBoxLine = new MethodInvoker(AddListBoxLine);
             if (!File.Exists(twInstall + "\\Database\\" + "taxrtn.dbf"))
             {
-                listBoxMessages1.Enqueue("TaxWise Database is empty on " + twInstall);
-                this.BeginInvoke(Mi);
+                listBoxMessages.Enqueue("TaxWise Database is empty on " + twInstall);
+                this.BeginInvoke(addListBoxLine);
                 return 0;
             }
             /*    For TaxWise 2011, the tax year is 2010 and the folder is TaxWise 2010
@@ -206,80 +206,80 @@ namespace ClearTaxpayerData
 
             string connectionstring = "DSN=TaxWise 20" + twInstall.Substring(twInstall.Length - 2, 2) + ";UID=Admin;PWD=PASSWORD_PLACEHOLDER;" + "SourceDB=" + twInstall + "\\DataBase" + ";SourceType=DBF;Exclusive=No" + ";BackgroundFetch=Yes;Collate=MACHINE;Null=Yes;Deleted=Yes";
             string query = "SELECT tin FROM taxrtn WHERE agencyid = \"US\" AND accepted IS NULL AND EXISTS (SELECT tin FROM rtnset WHERE iserased = 0)";
-            using (OdbcConnection __cnOdbc = new OdbcConnection(connectionstring))
+            using (OdbcConnection connection = new OdbcConnection(connectionstring))
             {
                 try
                 {
-                    OdbcCommand __comm = new OdbcCommand(query, __cnOdbc);
-                    __cnOdbc.Open();
-                    OdbcDataReader __Reader = __comm.ExecuteReader();
-                    while (__Reader.Read())
+                    OdbcCommand command = new OdbcCommand(query, connection);
+                    connection.Open();
+                    OdbcDataReader reader = command.ExecuteReader();
+                    while (reader.Read())
                     {
                         // Names are left empty here and filled in by the second query, because the
                         // first query returns only the TIN.
-                        TinInfoFolderMaskClasses tinT = new TinInfoFolderMaskClasses((__Reader[0].ToString()), "", "");
-                        tinOList.Add(tinT);
+                        TinInfoFolderMaskClasses tinInfo = new TinInfoFolderMaskClasses((reader[0].ToString()), "", "");
+                        tinOList.Add(tinInfo);
                     }
-                    __Reader.Close();
+                    reader.Close();
                 }
                 catch (Exception ex)
                 {
                     // A database that cannot be queried stops processing, so no return is deleted
                     // unseen.
-                    listBoxMessages1.Enqueue("Get Returns ex.Message " + ex.Message);
-                    this.BeginInvoke(Mi);
+                    listBoxMessages.Enqueue("Get Returns ex.Message " + ex.Message);
+                    this.BeginInvoke(addListBoxLine);
                     return 1;
                 }
             }
             if (tinOList.Count == 0)
             {
-                listBoxMessages1.Enqueue("TaxWise Database is empty on " + twInstall);
-                this.BeginInvoke(Mi);
+                listBoxMessages.Enqueue("TaxWise Database is empty on " + twInstall);
+                this.BeginInvoke(addListBoxLine);
                 return 0;
             }
 
-            using (OdbcConnection __cnOdbc = new OdbcConnection(connectionstring))
+            using (OdbcConnection connection = new OdbcConnection(connectionstring))
             {
                 try
                 {
-                    __cnOdbc.Open();
-                    OdbcCommand __comm = __cnOdbc.CreateCommand();
+                    connection.Open();
+                    OdbcCommand command = connection.CreateCommand();
                     foreach (TinInfoFolderMaskClasses t in tinOList)
                     {
-                        __comm.CommandText = "select firstname, lastname from person where SSN=?";
-                        __comm.Parameters.Clear();
+                        command.CommandText = "select firstname, lastname from person where SSN=?";
+                        command.Parameters.Clear();
                         // The TIN is passed as a parameter rather than spliced into the query
                         // text.
-                        __comm.Parameters.AddWithValue("SSN", t.Tin);
-                        OdbcDataReader __Reader = __comm.ExecuteReader();
-                        while (__Reader.Read())
+                        command.Parameters.AddWithValue("SSN", t.Tin);
+                        OdbcDataReader reader = command.ExecuteReader();
+                        while (reader.Read())
                         {
                             // If several person rows match one SSN, the last row read supplies the
                             // name.
-                            t.FirstName = __Reader[0].ToString();
-                            t.LastName = __Reader[1].ToString();
+                            t.FirstName = reader[0].ToString();
+                            t.LastName = reader[1].ToString();
                         }
-                        __Reader.Close();
+                        reader.Close();
                     }
                 }
                 catch (Exception ex)
                 {
-                    listBoxMessages1.Enqueue("Get Names ex.Message " + ex.Message);
-                    this.BeginInvoke(Mi);
+                    listBoxMessages.Enqueue("Get Names ex.Message " + ex.Message);
+                    this.BeginInvoke(addListBoxLine);
                     return 1;
                 }   // catch (Exception ex)
-            }   // using (OdbcConnection __cnOdbc = new OdbcConnection(connect
+            }   // using (OdbcConnection connection = new OdbcConnection(connect
 
 
             tinOList.Sort(new TinInfoComparer());
 
-            Returns2BeDeleted __rtn4del = new Returns2BeDeleted();
-            __rtn4del.tinOListDisplay = tinOList;
-            __rtn4del.twinstallation = twInstall;
+            Returns2BeDeleted returnsForm = new Returns2BeDeleted();
+            returnsForm.tinOListDisplay = tinOList;
+            returnsForm.twinstallation = twInstall;
 
             // Shown modally from the worker thread; the worker waits here until the user chooses
             // Continue or Exit.
-            if (__rtn4del.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
+            if (returnsForm.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
             {
                 return 1;
             }
@@ -359,12 +359,12 @@ namespace ClearTaxpayerData
                 FilestoDelete.AddRange(Directory.GetFiles(userPath, @"*", System.IO.SearchOption.AllDirectories));
                 // Anything under a path containing "training" is kept, whatever its type.
                 FilestoDelete.RemoveAll(s => s.ToLower().Contains(noDeleteSubFolder));
-                foreach (string fileT in doNotDeleteFileTypes)
+                foreach (string fileType in doNotDeleteFileTypes)
                 {
-                    string[] fileK = Directory.GetFiles(userPath, "*." + fileT, System.IO.SearchOption.AllDirectories);
-                    foreach (string fileD in fileK)
+                    string[] filesKept = Directory.GetFiles(userPath, "*." + fileType, System.IO.SearchOption.AllDirectories);
+                    foreach (string fileKept in filesKept)
                     {
-                        FilestoDelete.Remove(fileD);
+                        FilestoDelete.Remove(fileKept);
                     }
                 }
                 foreach (string file in FilestoDelete)
@@ -391,12 +391,12 @@ namespace ClearTaxpayerData
         
         public void DeleteFile(string file)
         {
-            MethodInvoker Mi = new MethodInvoker(AddListBoxLine);
+            MethodInvoker addListBoxLine = new MethodInvoker(AddListBoxLine);
             // In preview mode nothing is touched; each file is only listed.
             if (previewOnly)
             {
-                listBoxMessages1.Enqueue("Preview Would be deleted: " + file);
-                this.BeginInvoke(Mi);
+                listBoxMessages.Enqueue("Preview Would be deleted: " + file);
+                this.BeginInvoke(addListBoxLine);
                 return;
             }
             try
@@ -417,42 +417,42 @@ namespace ClearTaxpayerData
                     stream.SetLength(0);
                 }
                 File.Delete(file);
-                listBoxMessages1.Enqueue("Deleted: " + file);
-                this.BeginInvoke(Mi);
+                listBoxMessages.Enqueue("Deleted: " + file);
+                this.BeginInvoke(addListBoxLine);
             }
             catch (Exception ex)
             {
                 // Any failure, such as a locked or read-only file, is logged and the run continues
                 // with the next file.
-                listBoxMessages1.Enqueue("Exception " + ex.Message + " on: " + file);
-                this.BeginInvoke(Mi);
+                listBoxMessages.Enqueue("Exception " + ex.Message + " on: " + file);
+                this.BeginInvoke(addListBoxLine);
             }
         }
 
         public int DoBackupDeletions(string driveBackup)
         {
-            MethodInvoker Mi = new MethodInvoker(AddListBoxLine);
-            listBoxMessages1.Enqueue("Now Find and Delete TaxWise Backups on " + driveBackup);
-            this.BeginInvoke(Mi);
-            listBoxMessages1.Enqueue("Now Find and Delete TaxWise Backups on " + driveBackup);
-            this.BeginInvoke(Mi);
+            MethodInvoker addListBoxLine = new MethodInvoker(AddListBoxLine);
+            listBoxMessages.Enqueue("Now Find and Delete TaxWise Backups on " + driveBackup);
+            this.BeginInvoke(addListBoxLine);
+            listBoxMessages.Enqueue("Now Find and Delete TaxWise Backups on " + driveBackup);
+            this.BeginInvoke(addListBoxLine);
             string[] backupFileString = { "backup.001", "backup.lzh", "backup.opt", "backup.end" };
             List<string> buFilesArray = new List<string>();
             buFilesArray.AddRange(TraverseTree(driveBackup, backupFileString));
 
-            listBoxMessages1.Enqueue("Search Complete on " + driveBackup);
-            this.BeginInvoke(Mi);
+            listBoxMessages.Enqueue("Search Complete on " + driveBackup);
+            this.BeginInvoke(addListBoxLine);
             if (buFilesArray.Count == 0)
             {
-                listBoxMessages1.Enqueue("No Backup Files on " + driveBackup);
-                this.BeginInvoke(Mi);
+                listBoxMessages.Enqueue("No Backup Files on " + driveBackup);
+                this.BeginInvoke(addListBoxLine);
             }
             // With warnings off, found backups are deleted without being listed to the user first.
             if (!noWarnings & buFilesArray.Count != 0)
             {
-                BuFilesForm __buFiles = new BuFilesForm();
-                __buFiles.buFilesList = buFilesArray;
-                if (__buFiles.ShowDialog() == DialogResult.Cancel)
+                BuFilesForm buFilesForm = new BuFilesForm();
+                buFilesForm.buFilesList = buFilesArray;
+                if (buFilesForm.ShowDialog() == DialogResult.Cancel)
                 {
                     return 1;
                 }
@@ -476,7 +476,7 @@ namespace ClearTaxpayerData
         /// </summary>
         private List<string> TraverseTree(string root, string[] backupFileString)
         {
-            MethodInvoker Mi1 = new MethodInvoker(SearchMotion);
+            MethodInvoker searchMotion = new MethodInvoker(SearchMotion);
 
             // Data structure to hold names of subfolders to be examined for files. 
             int counter = 0;
@@ -556,7 +556,7 @@ namespace ClearTaxpayerData
                             if ((counter) % 150 == 0)
                             {
                                 currentDirDepth = dirs.Count;
-                                this.BeginInvoke(Mi1);
+                                this.BeginInvoke(searchMotion);
                             }
                             counter++;
                         }
