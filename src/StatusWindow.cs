@@ -194,7 +194,7 @@ namespace ClearTaxpayerData
                 For TaxWise 2012, the tax year is 2011 and the folder is TaxWise 2012
             */
 
-            DateTime SystemDateTime = DateTime.Now; int SystemYear = SystemDateTime.Year;
+            int SystemYear = DateTime.Now.Year;
 
             // Only installations whose folder name ends in the last two digits of this year or
             // last year are checked; "TaxWise 2023" run in 2024 qualifies, older folders skip the
@@ -217,7 +217,7 @@ namespace ClearTaxpayerData
                     {
                         // Names are left empty here and filled in by the second query, because the
                         // first query returns only the TIN.
-                        TinInfoFolderMaskClasses tinInfo = new TinInfoFolderMaskClasses((reader[0].ToString()), "", "");
+                        TinInfoFolderMaskClasses tinInfo = new TinInfoFolderMaskClasses(reader[0].ToString(), "", "");
                         tinOList.Add(tinInfo);
                     }
                     reader.Close();
@@ -437,8 +437,7 @@ namespace ClearTaxpayerData
             listBoxMessages.Enqueue("Now Find and Delete TaxWise Backups on " + driveBackup);
             this.BeginInvoke(addListBoxLine);
             string[] backupFileString = { "backup.001", "backup.lzh", "backup.opt", "backup.end" };
-            List<string> buFilesArray = new List<string>();
-            buFilesArray.AddRange(TraverseTree(driveBackup, backupFileString));
+            List<string> buFilesArray = TraverseTree(driveBackup, backupFileString);
 
             listBoxMessages.Enqueue("Search Complete on " + driveBackup);
             this.BeginInvoke(addListBoxLine);
@@ -553,7 +552,7 @@ namespace ClearTaxpayerData
                         {
                             // Reports progress only on every 150th pushed folder to limit UI
                             // updates.
-                            if ((counter) % 150 == 0)
+                            if (counter % 150 == 0)
                             {
                                 currentDirDepth = dirs.Count;
                                 this.BeginInvoke(searchMotion);
