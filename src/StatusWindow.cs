@@ -548,7 +548,7 @@ namespace ClearTaxpayerData
                 {
                     if (Directory.Exists(str))
                     {
-                        if (CheckDirHidden(new DirectoryInfo(str), dirs, str))
+                        if (PushIfNotHidden(new DirectoryInfo(str), dirs, str))
                         {
                             // Reports progress only on every 150th pushed folder to limit UI
                             // updates.
@@ -568,7 +568,7 @@ namespace ClearTaxpayerData
         /// <summary>
         /// Hidden folders are never searched; a visible folder is pushed and reported as true.
         /// </summary>
-        private bool CheckDirHidden(DirectoryInfo dirinfo, Stack<string> dirs, string str)
+        private bool PushIfNotHidden(DirectoryInfo dirinfo, Stack<string> dirs, string str)
         {
             if ((dirinfo.Attributes & System.IO.FileAttributes.Hidden) != System.IO.FileAttributes.Hidden)
             {
