@@ -11,7 +11,7 @@ namespace ClearTaxpayerData
             InitializeComponent();
         }
 
-        public List<TinInfoFolderMaskClasses> tinOListDisplay{get;set;}
+        public List<TinInfo> tinOListDisplay{get;set;}
         public string twinstallation { get; set; }
 
         private void Returns2BeDeleted_Load(object sender, EventArgs e)
@@ -20,7 +20,7 @@ namespace ClearTaxpayerData
             // installation name, which is only known once the caller has set twinstallation.
             Text = "Returns to be Deleted for the " + twinstallation + " Taxwise Installation";
             label1.Text = "These are the non IRS accepted, non Training User returns in the " + twinstallation;
-            foreach (TinInfoFolderMaskClasses st in tinOListDisplay)
+            foreach (TinInfo st in tinOListDisplay)
             {
                 string DispString;
                 st.FirstName = st.FirstName.Trim();

@@ -181,7 +181,7 @@ namespace ClearTaxpayerData
         /// </summary>
         public int GetNonAcceptedReturns(String twInstall)
         {
-            List<TinInfoFolderMaskClasses> tinOList = new List<TinInfoFolderMaskClasses>();
+            List<TinInfo> tinOList = new List<TinInfo>();
             MethodInvoker addListBoxLine = new MethodInvoker(AddListBoxLine);
             if (!File.Exists(twInstall + "\\Database\\" + "taxrtn.dbf"))
             {
@@ -217,7 +217,7 @@ namespace ClearTaxpayerData
                     {
                         // Names are left empty here and filled in by the second query, because the
                         // first query returns only the TIN.
-                        TinInfoFolderMaskClasses tinInfo = new TinInfoFolderMaskClasses(reader[0].ToString(), "", "");
+                        TinInfo tinInfo = new TinInfo(reader[0].ToString(), "", "");
                         tinOList.Add(tinInfo);
                     }
                     reader.Close();
@@ -244,7 +244,7 @@ namespace ClearTaxpayerData
                 {
                     connection.Open();
                     OdbcCommand command = connection.CreateCommand();
-                    foreach (TinInfoFolderMaskClasses t in tinOList)
+                    foreach (TinInfo t in tinOList)
                     {
                         command.CommandText = "select firstname, lastname from person where SSN=?";
                         command.Parameters.Clear();

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 
 namespace ClearTaxpayerData
 {
-    public class TinInfoFolderMaskClasses
+    public class TinInfo
     {
-        public TinInfoFolderMaskClasses(string tin, string firstName, string lastName)
+        public TinInfo(string tin, string firstName, string lastName)
         {
             Tin = tin;
             FirstName = firstName;
@@ -20,9 +20,9 @@ namespace ClearTaxpayerData
     /// <summary>
     /// Orders returns by last name, then by first name.
     /// </summary>
-    public class TinInfoComparer : IComparer<TinInfoFolderMaskClasses>
+    public class TinInfoComparer : IComparer<TinInfo>
     {
-        public int Compare(TinInfoFolderMaskClasses x, TinInfoFolderMaskClasses y)
+        public int Compare(TinInfo x, TinInfo y)
         {
             int byLast = String.Compare(x.LastName, y.LastName, StringComparison.CurrentCulture);
             return byLast != 0 ? byLast : String.Compare(x.FirstName, y.FirstName, StringComparison.CurrentCulture);

@@ -79,11 +79,11 @@ namespace ClearTaxpayerData.Tests
         [Fact]
         public void ReturnsAreOrderedByLastNameThenFirstName()
         {
-            List<TinInfoFolderMaskClasses> returns = new List<TinInfoFolderMaskClasses>
+            List<TinInfo> returns = new List<TinInfo>
             {
-                new TinInfoFolderMaskClasses("1", "Bob", "Zeta"),
-                new TinInfoFolderMaskClasses("2", "Bob", "Adams"),
-                new TinInfoFolderMaskClasses("3", "Ann", "Zeta"),
+                new TinInfo("1", "Bob", "Zeta"),
+                new TinInfo("2", "Bob", "Adams"),
+                new TinInfo("3", "Ann", "Zeta"),
             };
             returns.Sort(new TinInfoComparer());
             Assert.Equal(new[] { "2", "3", "1" }, returns.Select(r => r.Tin));
